@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Lang_btn : MonoBehaviour {
+
+	public Sprite EN;
+	public Sprite RU;
+
+	// Use this for initialization
+	void Start () {
+		// Any code other than EN or RU leaves the sprite as set in the scene.
+		if(Global.eno=="EN")
+			transform.GetComponent<SpriteRenderer>().sprite=EN;
+		if(Global.eno=="RU")
+			transform.GetComponent<SpriteRenderer>().sprite=RU;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
