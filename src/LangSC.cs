@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// A language button of the Lang scene; lan is its code, "EN" or "RU".
+/// </summary>
+public class LangSC : MonoBehaviour {
+
+	public string lan;
+
+	void OnMouseUp(){
+		Global.eno=lan;
+		PlayerPrefs.SetString("LANG",lan);
+		PlayerPrefs.Save();
+		Global.Setlang(lan);
+		Application.LoadLevel("Menu");
+	}
+}

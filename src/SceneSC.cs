@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// A button that loads the scene named in level; left empty, it goes back to Global.refa.
+/// </summary>
+public class SceneSC : MonoBehaviour {
+
+	public string level;
+
+	void OnMouseUp(){
+		if(string.IsNullOrEmpty(level))
+			Application.LoadLevel(Global.refa);
+		else
+			Application.LoadLevel(level);
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// The sound button: turns Global.enso over and saves DisSound (0 on, 1 off), which Global reads at boot.
+/// </summary>
+public class SoundSC : MonoBehaviour {
+
+	void OnMouseUp(){
+		Global.enso=!Global.enso;
+		if(Global.enso){
+			PlayerPrefs.SetInt("DisSound",0);
+			GetComponent<SpriteRenderer>().sprite=GameObject.Find("sound_on").GetComponent<SpriteRenderer>().sprite;
+		}else{
+			PlayerPrefs.SetInt("DisSound",1);
+			GetComponent<SpriteRenderer>().sprite=GameObject.Find("sound_off").GetComponent<SpriteRenderer>().sprite;
+		}
+		PlayerPrefs.Save();
+	}
+}
