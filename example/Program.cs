@@ -13,7 +13,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program {
 
-	const string Help = "commands: tap NAME | touch X Y | release | frames N | wait SECONDS | hit NAME | type TEXT | "
+	const string Help = "commands: tap NAME | touch X Y | release | frames N | wait SECONDS | hit NAME | type TEXT (\\b erases) | "
 		+ "ad finished|skipped|failed | noad | background | show NAME | list | prefs | scene | quit";
 
 	public static void Main(string[] args) {
@@ -71,13 +71,13 @@ public static class Program {
 				Find("Player").SendMessage("OnCollisionEnter2D", new Collision2D(other));
 				Frame();
 				break;
-			case "type": Input.inputString = arg; Frame(); break;
+			case "type": Input.inputString = arg.Replace("\\b", "\b"); Frame(); break;
 			case "ad": Advertisement.End(Enum.Parse<ShowResult>(arg, true)); Frame(); break;
 			case "noad": Advertisement.ready = false; break;
 			case "background": Engine.Broadcast("OnApplicationPause", true); Frame(); break;
 			case "show": Show(arg); break;
 			case "list": Console.WriteLine(string.Join(", ", Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.name))); break;
-			case "prefs": if (File.Exists(PlayerPrefs.path)) Console.Write(File.ReadAllText(PlayerPrefs.path)); break;
+			case "prefs": PlayerPrefs.Save(); Console.Write(File.ReadAllText(PlayerPrefs.path)); break;
 			case "scene": Console.WriteLine(Engine.scene); break;
 			case "quit": return false;
 			default: Console.WriteLine(Help); break;

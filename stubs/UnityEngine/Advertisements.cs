@@ -19,7 +19,7 @@ namespace UnityEngine.Advertisements {
 
 		public static void Initialize(string appId, bool testMode) { Console.WriteLine("Ads: initialised"); }
 
-		public static bool IsReady() { return ready && showing == null; }
+		public static bool IsReady() { return ready; }
 
 		public static void Show(string zoneId, ShowOptions options) {
 			Console.WriteLine("Ads: showing zone " + (zoneId ?? "(default)"));
@@ -30,7 +30,7 @@ namespace UnityEngine.Advertisements {
 		public static void End(ShowResult result) {
 			Action<ShowResult> callback = showing;
 			showing = null;
-			Console.WriteLine("Ads: " + result);
+			Console.WriteLine(callback == null ? "Ads: no video is showing" : "Ads: " + result);
 			if (callback != null && !(callback.Target is Object o && !o)) Engine.Guard(() => callback(result));
 		}
 	}

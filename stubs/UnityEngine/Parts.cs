@@ -77,9 +77,10 @@ namespace UnityEngine {
 	public static class GUI {
 		public static GUISkin skin;
 
-		/// <summary>Returns the text with what the keyboard typed this frame added, cut to maxLength.</summary>
+		/// <summary>Returns the text with what the keyboard typed this frame ('\b' erases), cut to maxLength.</summary>
 		public static string TextField(Rect position, string text, int maxLength) {
-			text += Input.inputString;
+			foreach (char c in Input.inputString)
+				text = c != '\b' ? text + c : text.Length > 0 ? text.Substring(0, text.Length - 1) : text;
 			Input.inputString = string.Empty;
 			return text.Length > maxLength ? text.Substring(0, maxLength) : text;
 		}
