@@ -66,11 +66,11 @@ namespace UnityEngine {
 			return go;
 		}
 
-		/// <summary>Destroys the object at the end of the frame, or after t seconds.</summary>
+		/// <summary>Destroys the game object at the end of the frame, or after t seconds.</summary>
 		public static void Destroy(Object obj, float t = 0f) {
-			if (!obj) return;
-			if (t <= 0f && obj is GameObject go) go.Dying();
-			Engine.Doom(obj, t);
+			if (!(obj is GameObject go) || !go) return;
+			if (t <= 0f) go.Dying();
+			Engine.Doom(go, t);
 		}
 
 		public override bool Equals(object o) { return o is Object other && this == other; }
@@ -91,7 +91,6 @@ namespace UnityEngine {
 			Engine.objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool active { get { return activeSelf; } set { activeSelf = value; } }
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { activeSelf = value; }
@@ -148,7 +147,7 @@ namespace UnityEngine {
 	public class Transform : Component {
 		internal readonly List<Transform> children = new List<Transform>();
 		public Transform parent { get; private set; }
-		public Vector3 localPosition;
+		internal Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1f, 1f, 1f);
 		public Quaternion rotation;
 
