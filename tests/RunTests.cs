@@ -49,6 +49,9 @@ public class RunTests : Game {
 		Boot();
 		Run("tap START");
 		Jump(17);
+		float x = At("Bonus_24").x;
+		Run("frames 3");
+		Assert.NotEqual(x, At("Bonus_24").x);
 		Run("hit Bonus_24");
 		Assert.True(Player().tiwa > 490);
 		Jump(28);

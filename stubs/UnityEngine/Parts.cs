@@ -102,7 +102,7 @@ namespace UnityEngine {
 			values.Clear();
 			if (File.Exists(name))
 				foreach (string line in File.ReadAllLines(name)) {
-					string[] part = line.Split('\t');
+					string[] part = line.Split('\t', 3);
 					values[part[0]] = part[1] == "int" ? int.Parse(part[2]) : (object)part[2];
 				}
 			return name;
