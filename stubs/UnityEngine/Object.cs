@@ -73,8 +73,6 @@ namespace UnityEngine {
 			Engine.Doom(go, t);
 		}
 
-		public override bool Equals(object o) { return o is Object other && this == other; }
-		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
 	}
 

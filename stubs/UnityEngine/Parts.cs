@@ -108,19 +108,22 @@ namespace UnityEngine {
 			return name;
 		}
 
-		public static int GetInt(string key) { return Get(key) is int i ? i : 0; }
-		public static string GetString(string key) { return Get(key) as string ?? string.Empty; }
-		public static void SetInt(string key, int value) { Get(key); values[key] = value; }
-		public static void SetString(string key, string value) { Get(key); values[key] = value; }
-
-		static object Get(string key) {
-			_ = path;
-			return values.TryGetValue(key, out object v) ? v : null;
+		// What the file holds, read on first use.
+		static Dictionary<string, object> Values {
+			get {
+				if (file == null) Load("PlayerPrefs.txt");
+				return values;
+			}
 		}
+
+		public static int GetInt(string key) { return Values.TryGetValue(key, out object v) && v is int i ? i : 0; }
+		public static string GetString(string key) { return Values.TryGetValue(key, out object v) ? v as string ?? string.Empty : string.Empty; }
+		public static void SetInt(string key, int value) { Values[key] = value; }
+		public static void SetString(string key, string value) { Values[key] = value; }
 
 		public static void Save() {
 			var lines = new List<string>();
-			foreach (var kv in values) lines.Add(kv.Key + "\t" + (kv.Value is int ? "int" : "string") + "\t" + kv.Value);
+			foreach (var kv in Values) lines.Add(kv.Key + "\t" + (kv.Value is int ? "int" : "string") + "\t" + kv.Value);
 			File.WriteAllLines(path, lines);
 		}
 	}
