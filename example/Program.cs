@@ -112,5 +112,7 @@ public static class Program {
 		Console.WriteLine(name + ":" + (text != null ? " text \"" + text.text + "\"" : string.Empty)
 			+ (sprite != null ? " sprite " + sprite.sprite + (sprite.enabled ? string.Empty : " (hidden)") : string.Empty)
 			+ " position " + go.transform.position + " scale " + go.transform.localScale + (go.activeInHierarchy ? " active" : " inactive"));
+		foreach (GameObject child in Engine.objects.Where(o => o.transform.parent == go.transform && o.GetComponent<TextMesh>() != null))
+			Console.WriteLine("  " + child.name + ": text \"" + child.GetComponent<TextMesh>().text + "\"");
 	}
 }

@@ -79,7 +79,15 @@ public static class Scenes {
 		flag.AddComponent<SceneSC>().level = "Lang";
 		Text("+50", "", 0f, -100f);
 		Picture("SLOY", 0f, -100f);
-		Picture("posa", 0f, -100f);
+		// The rate prompt, as posa's children, so that they come forward with it.
+		Transform posa = Picture("posa", 0f, -100f).transform;
+		Text("Osenko", "Osenko", 0f, -99f, posa).gameObject.AddComponent<FontSC>();
+		string[] answers = { "Yes", "No", "Later" };
+		for (int i = 0; i < answers.Length; i++) {
+			TextMesh answer = Text(answers[i], answers[i], -1.5f + i * 1.5f, -101f, posa);
+			answer.gameObject.AddComponent<FontSC>();
+			answer.gameObject.AddComponent<OsenkoSC>().TYPE = i;
+		}
 		Make("AdMobPlugin");
 		GameObject ads = Picture("ads_btn", -2f, -4f);
 		ads.AddComponent<Button>();

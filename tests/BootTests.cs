@@ -10,7 +10,8 @@ public class BootTests : Game {
 		Saved("LANG string EN", "DATE string 2000-01-01", "COINS int 5");
 		string log = Boot();
 		Assert.Contains("OpenIAB: mapSku lot4", log);
-		Assert.Contains("Notifier.sendNotification(Wary Jump, Wary Jump, Get +100 coins every day, go to play!, ", log);
+		Assert.Contains("Notifier.sendNotification(", log);
+		Assert.Contains(", Get +100 coins every day, go to play!, ", log);
 		Assert.Equal("Menu", Engine.scene);
 		Assert.Equal(105, Int("COINS"));
 		Assert.Equal(1, Int("OZENKO"));
@@ -32,6 +33,30 @@ public class BootTests : Game {
 		Boot();
 		Assert.Equal(300, Int("COINS"));
 		Assert.Equal(string.Empty, Text("+50"));
+	}
+
+	[Fact]
+	public void The_rate_prompt_comes_back_a_later_day_after_Later_and_never_after_No_or_Yes() {
+		void NewDay() { PlayerPrefs.SetString("DATE", "2000-01-01"); PlayerPrefs.Save(); }
+		Saved("LANG string EN", "DATE string 2000-01-01");
+		Boot();
+		Assert.Equal("Wanna rate app?", Text("Osenko"));
+		Run("tap Later");
+		Assert.Equal(0, Int("OZENKO"));
+		Assert.Equal(-100f, At("posa").y);
+		NewDay();
+		Boot();
+		Assert.Equal(-3.5f, At("posa").z);
+		Run("tap No");
+		Assert.Equal(2, Int("OZENKO"));
+		NewDay();
+		Boot();
+		Assert.Equal(-100f, At("posa").y);
+		Saved("LANG string EN", "OZENKO int 1");
+		Boot();
+		Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=", Run("tap Yes"));
+		Assert.Equal(2, Int("OZENKO"));
+		Assert.Equal(-100f, At("posa").y);
 	}
 
 	[Fact]

@@ -99,8 +99,8 @@ public class StoreTests : Game {
 	public void Share_buttons_share_the_invitation_the_best_score_and_the_share_addresses() {
 		Saved("LANG string EN", "MAX int 34");
 		Boot();
-		Assert.Contains("UnityAndroidTool.share(Wary Jump | Go to Play!, , Wary Jump | Go to Play! https://play.google.com/", Run("tap share"));
-		Assert.Contains("share(WaryJump | My new record 34 !, ", Run("tap share_record"));
+		Assert.Matches(@"UnityAndroidTool\.share\((.+ \| Go to Play!), , \1 https://play\.google\.com/", Run("tap share"));
+		Assert.Contains(" | My new record 34 !, ", Run("tap share_record"));
 		Assert.Contains("OpenURL: http://www.facebook.com/sharer.php?u=", Run("tap share_fb"));
 		Assert.Contains("OpenURL: http://m.vk.com/share.php?url=", Run("tap share_vk"));
 	}

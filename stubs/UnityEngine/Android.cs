@@ -1,6 +1,7 @@
 // Stand-in for the Android device and its Java plug-ins (UnityEngine.AndroidJavaClass / AndroidJavaObject):
 // each call prints its class, method and arguments; nothing runs on a device.
 using System;
+using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -32,11 +33,12 @@ namespace UnityEngine {
 			Console.WriteLine("Android: " + className + "." + member + (args == null ? string.Empty : "(" + string.Join(", ", args) + ")"));
 		}
 
-		// An object answers with a stand-in object; Settings.Secure's android_id is a stable id of this machine.
+		// An object answers with a stand-in object; Settings.Secure's android_id is a stable id of this machine
+		// and this PlayerPrefs file, which stands for one device's storage.
 		static T Answer<T>(string member, object[] args) {
 			if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(member);
 			if (typeof(T) == typeof(string) && args != null && Array.IndexOf(args, "android_id") >= 0) {
-				byte[] hash = SHA256.HashData(Encoding.UTF8.GetBytes(Environment.MachineName));
+				byte[] hash = SHA256.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + "|" + Path.GetFullPath(PlayerPrefs.path)));
 				return (T)(object)Convert.ToHexString(hash, 0, 8).ToLowerInvariant();
 			}
 			return default(T);

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// An answer to the rate prompt (posa, "Osenko"): TYPE 0 Yes opens the store page and 1 No, both never
+/// asked again (OZENKO 2); 2 Later saves OZENKO 0, so that a later day asks again. Each loads Menu again.
+/// </summary>
+public class OsenkoSC : MonoBehaviour {
+
+	public int TYPE;
+	string url="https://play.google.com/store/apps/details?id=com.Brironix.WaryJump";
+
+	void OnMouseUp(){
+		if(TYPE==0)
+			Application.OpenURL(url);
+		if(TYPE==2)
+			Global.oza=0;
+		else
+			Global.oza=2;
+		PlayerPrefs.SetInt("OZENKO",Global.oza);
+		PlayerPrefs.Save();
+		Application.LoadLevel("Menu");
+	}
+}
