@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// An answer to the rate prompt (posa, "Osenko"): TYPE 0 Yes opens the store page and 1 No, both never
-/// asked again (OZENKO 2); 2 Later saves OZENKO 0, so that a later day asks again. Each loads Menu again.
+/// An answer to the rate prompt (posa, "Osenko"): TYPE 0 Yes opens the store page, 1 No; both save OZENKO 2,
+/// never asked again. 2 Later saves OZENKO 0, so that a later day asks again. Each loads Menu again.
 /// </summary>
 public class OsenkoSC : MonoBehaviour {
 
