@@ -7,11 +7,10 @@ using UnityEngine;
 public class OsenkoSC : MonoBehaviour {
 
 	public int TYPE;
-	string url="https://play.google.com/store/apps/details?id=com.Brironix.WaryJump";
 
 	void OnMouseUp(){
 		if(TYPE==0)
-			Application.OpenURL(url);
+			Application.OpenURL(ShareSC.url);
 		if(TYPE==2)
 			Global.oza=0;
 		else

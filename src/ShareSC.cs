@@ -25,7 +25,7 @@ public class ShareSC : MonoBehaviour
 	}
 	
 	public int TYPE;
-	string url="https://play.google.com/store/apps/details?id=com.Brironix.WaryJump";
+	public static string url="https://play.google.com/store/apps/details?id=com.Brironix.WaryJump";
 	string tit="Wary Jump";
 	string img="http://waryjump.example/res/icons/ico0.png";
 	
