@@ -101,12 +101,13 @@ public static class Scenes {
 	}
 
 	static void Shop() {
-		Camera().gameObject.AddComponent<InitSC>();
 		Text("record", "", -2f, 4.3f);
 		Text("coint", "", -2f, 4.7f);
 		for (int i = 0; i < 5; i++) Text("text" + i, "", 0f, -1.5f - i * 0.5f);
 		Picture("Button_buy", 0f, -4f).AddComponent<BuySC>();
 		for (int i = 0; i < 6; i++) Picture("pers" + i, -1.5f + i % 3 * 1.5f, 2f - i / 3 * 1.8f).AddComponent<MarketSC>().TYPE = i;
+		// Last: Unity promises no order of Starts, so the tiles start before InitSC.
+		Camera().gameObject.AddComponent<InitSC>();
 	}
 
 	static void Level1() {

@@ -16,7 +16,7 @@ public class InitSC : MonoBehaviour {
 	TextMesh ret;
 
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 		Global.refa="Menu";
 		Time.timeScale = 1;
 		// Character 0 is always unlocked, so the shop has a usable default.
