@@ -2,7 +2,7 @@
 /// Achievement and leaderboard IDs; each placeholder string has to be replaced with the real ID
 /// from the games service.
 /// </summary>
-public static class mivavia
+public static class GPGSIds
 {
 	public const string achievement_got_best_200 = "YOUR_ACHIEVEMENT_GOT_BEST_200_ID";
 	public const string achievement_unlock_2_new_skins = "YOUR_ACHIEVEMENT_UNLOCK_2_NEW_SKINS_ID";
