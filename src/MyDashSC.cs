@@ -134,7 +134,7 @@ public class MyDashSC : MonoBehaviour {
 					t2=t2.ToLower();
 					t2=t2.Substring(1,t2.Length-1);
 				}
-				un=t1+System.String.Empty+t2;
+				un=t1+t2;
 			}	
 		}
 	}

@@ -32,8 +32,8 @@ public class PlayerSC : MonoBehaviour {
 	public float tik360 = 0f;
 	public float tik3602 = 0f;
 	public int tik = 0;
-	private float shag = (float)0.23;
-	private float a5 = (float)2;
+	private float shag = 0.23f;
+	private float a5 = 2f;
 	private float sh = 1.8f;
 	public int perk = 1;
 	public float tik2 = 0f;
@@ -71,7 +71,7 @@ public class PlayerSC : MonoBehaviour {
 	public Vector3 apos2 = new Vector3(0.0f,0.0f,0.0f);
 	Vector3 push = new Vector3(0.0f,0.0f,0.0f);
 
-	private float pi = (float)3.1415927;
+	private float pi = Mathf.PI;
 
 	//компоненты
 	public bool dead = false;
@@ -181,13 +181,13 @@ public class PlayerSC : MonoBehaviour {
 		pau.position=pos;
 		pau.SetParent (Camera.main.transform);
 
-		pos=(coint.transform).position;
+		pos=coint.transform.position;
 		// The coin and best-score labels mirror the pause button's x onto the left side.
 		pos.x=-pau.position.x;
-		(coint.transform).position=pos;
-		pos=(record.transform).position;
+		coint.transform.position=pos;
+		pos=record.transform.position;
 		pos.x=-pau.position.x-0.45f;
-		(record.transform).position=pos;
+		record.transform.position=pos;
 
 		mobstr [1] = "mob";
 		mobstr [2] = "mob2";
@@ -218,14 +218,14 @@ public class PlayerSC : MonoBehaviour {
 		transform.position = pos;
 
 		apos.x=0f;
-		apos.y=((float)stage*1.7f)+2.6f;
+		apos.y=(stage*1.7f)+2.6f;
 		apos.z=-10f;
 		cam.position=apos;
 
 		apos.x=0f;
 		// The background moves at 1/a5 the camera's speed, giving parallax (a5 = 2, so half
 		// speed).
-		apos.y=((float)stage/a5)*1.7f;
+		apos.y=(stage/a5)*1.7f;
 		apos.z=2f;
 		back1.position=apos;
 
@@ -302,7 +302,7 @@ public class PlayerSC : MonoBehaviour {
 		// player's collider so it sinks.
 		if (transform.position.y < water.position.y-0.35f) {
 			if (dead && !waterkill) {
-				(transform.GetComponent<PolygonCollider2D>()).enabled = false;
+				transform.GetComponent<PolygonCollider2D>().enabled = false;
 				playS (8, 8, 0.15f, 0.7f, 1.1f);
 				waterkill = true;
 			}
@@ -344,7 +344,7 @@ public class PlayerSC : MonoBehaviour {
 						push.x = 0+smx[stage+1];
 					if (rnd [stage + 1] == 2)
 						push.x = sh +smx[stage+1];
-				push.y = ((float)(stage + 1)*1.7f)+smy[stage+1]-0.07f;
+				push.y = ((stage + 1)*1.7f)+smy[stage+1]-0.07f;
 				push.z = -1f;
 				r = (push - pos).magnitude;//длина траектории смены платформ
 				push = pos - push;
@@ -355,8 +355,8 @@ public class PlayerSC : MonoBehaviour {
 				h = r / shag;
 				t = Mathf.RoundToInt (h);
 				push = push / t;//t times
-				ang = pi / (float)(t + 1);//углы или сколько платформ еще осталось
-				cas=1.7f/(float)t;
+				ang = pi / (t + 1);//углы или сколько платформ еще осталось
+				cas=1.7f/t;
 				md = true;
 			}
 		}
@@ -418,14 +418,14 @@ public class PlayerSC : MonoBehaviour {
 					transform.GetComponent<Rigidbody2D>().freezeRotation=false;
 
 					apos.x=0f;
-					apos.y=((float)stage*1.7f)+2.6f;
+					apos.y=(stage*1.7f)+2.6f;
 					apos.z=-10f;
 					cam.position=apos;
 
 					apos.x=0f;
 					// Every 8 stages, give or take rounding, the background jumps by 6.8, which
 					// appears to loop it.
-					apos.y=((float)stage/a5)*1.7f+Mathf.RoundToInt((float)stage/8f)*6.8f;
+					apos.y=(stage/a5)*1.7f+Mathf.RoundToInt(stage/8f)*6.8f;
 					apos.z=2f;
 					back1.position=apos;
 					md=false;
@@ -501,7 +501,7 @@ public class PlayerSC : MonoBehaviour {
 		if (i >= 0) {
 			Transform pl = GameObject.Find ("platform" + pt [i]).transform;
 			Transform fk = Instantiate (pl);
-			(fk.GetComponent<PolygonCollider2D>()).enabled = false;
+			fk.GetComponent<PolygonCollider2D>().enabled = false;
 			fk.name = "Plat_" + i;
 			if (rnd [i] == 0)
 				apos.x = -sh - smx [i];
@@ -509,7 +509,7 @@ public class PlayerSC : MonoBehaviour {
 				apos.x = 0 + smx [i];
 			if (rnd [i] == 2)
 				apos.x = sh + smx [i];
-			apos.y = (float)i * 1.7f + smy [i];
+			apos.y = i * 1.7f + smy [i];
 			apos.z = 0f;
 			fk.position = apos;
 			apos.x = scx [i];
@@ -536,13 +536,13 @@ public class PlayerSC : MonoBehaviour {
 				if (mob [i] == 2) {
 					apos.x = mobsmx [i];
 				}
-				apos.y = (float)i * 1.7f + mobsmy [i] + smy [i];
+				apos.y = i * 1.7f + mobsmy [i] + smy [i];
 				apos.z = -1.5f;
 				fk.position = apos;
 
 				// Type 3 sits flush with the platform surface, scaled like it but never mirrored.
 				if (mob [i] == 3) {
-					apos.y = (float)i * 1.7f + smy [i] - 0.08f * scy [i];
+					apos.y = i * 1.7f + smy [i] - 0.08f * scy [i];
 					apos.z = -0.5f;
 					fk.position = apos;
 					apos.x = Mathf.Abs (scx [i]);
@@ -563,7 +563,7 @@ public class PlayerSC : MonoBehaviour {
 					apos.x = 0 + smx [i];
 				if (rnd [i] == 2)
 					apos.x = sh + smx [i];
-				apos.y = (float)i * 1.7f + smy [i] + 0.132f;
+				apos.y = i * 1.7f + smy [i] + 0.132f;
 				apos.z = -0.5f;
 				fk.position = apos;
 			}
@@ -577,7 +577,7 @@ public class PlayerSC : MonoBehaviour {
 				fk.name = "Bonus_" + i;
 				apos.x = 0;
 				// Bonus height uses the shared Random state, so it isn't fixed by the index seed.
-				apos.y = (float)i * 1.7f + Random.value;
+				apos.y = i * 1.7f + Random.value;
 				apos.z = -0.5f;
 				fk.position = apos;
 			}
@@ -588,10 +588,10 @@ public class PlayerSC : MonoBehaviour {
 		// Once dead, bounce sounds are throttled to one per 4 frames. Their volume follows speed,
 		// capped at 0.39.
 		if (dead && colt <= 0) {
-			float dsd = (GetComponent<Rigidbody2D>().velocity.magnitude) / 50f;
+			float dsd = GetComponent<Rigidbody2D>().velocity.magnitude / 50f;
 			if (dsd > 0.39)
 				dsd = 0.39f;
-			playS (5, 5, 0f + (dsd), 0.4f, 0.5f);
+			playS (5, 5, dsd, 0.4f, 0.5f);
 			colt = 4;
 		}
 
@@ -660,17 +660,17 @@ public class PlayerSC : MonoBehaviour {
 				if (timb <= 0) {
 					dead = true;
 					Transform oo = GameObject.Find ("Water").transform;
-					(oo.GetComponent<BoxCollider2D>()).enabled = false;
+					oo.GetComponent<BoxCollider2D>().enabled = false;
 					mas = GameObject.FindGameObjectsWithTag ("PLATFORM"); 
 					for (int p = 0; p < mas.Length; p++) {
-						(mas [p].GetComponent<PolygonCollider2D>()).isTrigger = false;
+						mas [p].GetComponent<PolygonCollider2D>().isTrigger = false;
 						mas [p].GetComponent<Rigidbody2D>().isKinematic = true;
-						(mas [p].GetComponent<PolygonCollider2D>()).enabled = true;
+						mas [p].GetComponent<PolygonCollider2D>().enabled = true;
 					}
 					mas = GameObject.FindGameObjectsWithTag ("COINS"); 
 					for (int p = 0; p < mas.Length; p++) {
 						mas [p].GetComponent<Rigidbody2D>().isKinematic = true;
-						(mas [p].GetComponent<CoinSC>()).enabled = false;
+						mas [p].GetComponent<CoinSC>().enabled = false;
 					}
 					Transform po = coll.gameObject.transform;
 					apos.x = 0;
@@ -690,7 +690,7 @@ public class PlayerSC : MonoBehaviour {
 							GetComponent<Rigidbody2D>().AddForce (apos * (25 + Random.value * 5));
 						}
 					} else {
-						(GetComponent<PolygonCollider2D>()).isTrigger = true;
+						GetComponent<PolygonCollider2D>().isTrigger = true;
 					}
 					GetComponent<Rigidbody2D>().gravityScale = 1.5f;
 					// The record is posted only once per new best, unless NOREGA is set to 1.
@@ -737,7 +737,7 @@ public class PlayerSC : MonoBehaviour {
 						} else {
 							mb.GetComponent<Rigidbody2D>().AddForce (-apos * (1000 + Random.value * 283)); 
 						}
-						(mb.GetComponent<PolygonCollider2D>()).isTrigger = true;
+						mb.GetComponent<PolygonCollider2D>().isTrigger = true;
 						mb.enabled = false;
 					}
 					GetComponent<Rigidbody2D>().isKinematic = false;
@@ -799,7 +799,7 @@ public class PlayerSC : MonoBehaviour {
 			// The hazard chance is 0.45 + i/45, capped at 0.92. Example: i = 10 gives 0.67, and
 			// the cap is reached around i = 21.
 			if (i > 3) {//ЕСЛИ ОПАСНОСТЬ СЛУЧАЙНОСТИ БЕЗУСЛОВНО по номеру платформы понижать порог а можно и без условий тоже яснен по номеру
-				gd = 0.45f + (float)i / 45f;
+				gd = 0.45f + i / 45f;
 				if (gd > 0.92f)
 					gd = 0.92f;
 				na = Random.value <= gd;

@@ -4,6 +4,7 @@ using System;
 namespace UnityEngine {
 
 	public static class Mathf {
+		public const float PI = (float)Math.PI;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static int Abs(int i) { return Math.Abs(i); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
