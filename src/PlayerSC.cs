@@ -659,8 +659,7 @@ public class PlayerSC : MonoBehaviour {
 				// instead knocked away.
 				if (timb <= 0) {
 					dead = true;
-					Transform oo = GameObject.Find ("Water").transform;
-					oo.GetComponent<BoxCollider2D>().enabled = false;
+					water.GetComponent<BoxCollider2D>().enabled = false;
 					mas = GameObject.FindGameObjectsWithTag ("PLATFORM"); 
 					for (int p = 0; p < mas.Length; p++) {
 						mas [p].GetComponent<PolygonCollider2D>().isTrigger = false;
@@ -673,9 +672,6 @@ public class PlayerSC : MonoBehaviour {
 						mas [p].GetComponent<CoinSC>().enabled = false;
 					}
 					Transform po = coll.gameObject.transform;
-					apos.x = 0;
-					apos.y = 0;
-					apos.z = 0;
 					apos = transform.position - po.position;
 					apos.Normalize ();
 					apos2 = apos;
@@ -724,9 +720,6 @@ public class PlayerSC : MonoBehaviour {
 							Destroy (mb.dop.gameObject, 15);
 						}
 						Transform po = coll.gameObject.transform; 
-						apos.x = 0;
-						apos.y = 0;
-						apos.z = 0;
 						apos = transform.position - po.position; 
 						apos.Normalize ();
 						mb.GetComponent<Rigidbody2D>().isKinematic = false;
@@ -914,7 +907,6 @@ public class PlayerSC : MonoBehaviour {
 				// Coins reseed from real time, so coin placement differs between runs. This must
 				// stay after all index-seeded draws.
 				Random.seed = Mathf.RoundToInt (Time.realtimeSinceStartup * 1000);
-				gd = 0.25f;
 				// Coin chance is 0.15 + i/200, capped at 0.25 from i = 20. A coin is never placed
 				// two platforms after another coin.
 				gd = 0.15f + (float)i / 200;
