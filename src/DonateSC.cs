@@ -7,7 +7,7 @@ using OnePF;
 public class DonateSC : MonoBehaviour {
 
 	public int TYPE;
-	int a100 = 500;
+	int amount = 500;
 	TextMesh cot;
 	int coins;
 	
@@ -45,11 +45,11 @@ public class DonateSC : MonoBehaviour {
 		cot = GameObject.Find("coint").GetComponent<TextMesh>();
 		cot.text = "x " + PlayerPrefs.GetInt("COINS");
 		switch(TYPE){
-			case 0: a100 = 0;break;
-			case 1: a100 = 1000;break;
-			case 2: a100 = 5000;break;
-			case 3: a100 = 10000;break;
-			case 4: a100 = 20000;break;
+			case 0: amount = 0;break;
+			case 1: amount = 1000;break;
+			case 2: amount = 5000;break;
+			case 3: amount = 10000;break;
+			case 4: amount = 20000;break;
 		}
 		if(TYPE==0){
 			if(Global.prem){
@@ -60,7 +60,7 @@ public class DonateSC : MonoBehaviour {
 			}
 		}
 		else{
-			txt.text = Global.lang["Buy"] + " " + a100 + "" + Global.lang["coins_many"];
+			txt.text = Global.lang["Buy"] + " " + amount + Global.lang["coins_many"];
 		}
 	}
 
@@ -92,7 +92,7 @@ public class DonateSC : MonoBehaviour {
 		if(purchase.Sku==Global.SKU + TYPE){
 			if(TYPE != 0){
 				coins = PlayerPrefs.GetInt("COINS");
-				coins += a100;
+				coins += amount;
 				PlayerPrefs.SetInt("COINS", coins);
 				PlayerPrefs.Save();
 				cot.text = "x " + coins;

@@ -8,17 +8,17 @@ using System;
 public class Global : MonoBehaviour {
 
 	/// <summary>
-	/// Daily bonus for non-premium players; b100 is the premium bonus. Both are also baked into
-	/// texts when Setlang runs.
+	/// Daily bonus for non-premium players, premiumBonus for premium ones, nameBonus for a name on the
+	/// leaderboard. All are also baked into texts when Setlang runs.
 	/// </summary>
-	public static int b50=100;
-	public static int b100=300;
-	public static int b200=300;
+	public static int dailyBonus=100;
+	public static int premiumBonus=300;
+	public static int nameBonus=300;
 
-	public static int a100=50;
+	public static int applePrice=50;
 
 	public static string eno="RU";
-	public static bool get50=false;
+	public static bool gotDailyBonus=false;
 	public static bool WriteDash=true;
 	public static bool prem=false;
 	public static bool enso=true;
@@ -78,11 +78,11 @@ public class Global : MonoBehaviour {
 				// SLOY and posa layers while oza is 1.
 				if(oza==0){
 					oza=1;PlayerPrefs.SetInt("OZENKO",oza);}
-				get50=true;
+				gotDailyBonus=true;
 				if(!prem)
-					PlayerPrefs.SetInt("COINS",PlayerPrefs.GetInt("COINS")+b50);
+					PlayerPrefs.SetInt("COINS",PlayerPrefs.GetInt("COINS")+dailyBonus);
 				else
-					PlayerPrefs.SetInt("COINS",PlayerPrefs.GetInt("COINS")+b100);
+					PlayerPrefs.SetInt("COINS",PlayerPrefs.GetInt("COINS")+premiumBonus);
 			}
 			// DATE is written and saved even when no bonus was paid, so a second launch the same
 			// day pays nothing.
@@ -141,9 +141,9 @@ public class Global : MonoBehaviour {
 			lang.Add("Video failed to show","Video failed to show (check internet connection!)");
 			lang.Add("Name already exists","Name already exists");
 			lang.Add("Name not valid","Name not valid");
-			// Bonus amounts are joined into texts when this runs; changing b50, b100, b200 or a100
-			// later does not update lang until Setlang runs again.
-			lang.Add("Enter name (A..z, 0..9)","Enter name\n[A..z, 0..9, -, _, @, *]\nand get +"+b200+" free coins");
+			// Bonus amounts are joined into texts when this runs; changing dailyBonus, premiumBonus,
+			// nameBonus or applePrice later does not update lang until Setlang runs again.
+			lang.Add("Enter name (A..z, 0..9)","Enter name\n[A..z, 0..9, -, _, @, *]\nand get +"+nameBonus+" free coins");
 			lang.Add("Wary Jump | GoPlay!","Wary Jump | Go to Play!");
 			lang.Add("WaryJump | My new record","WaryJump | My new record");
 			lang.Add("Buy premium","Buy premium");
@@ -154,10 +154,10 @@ public class Global : MonoBehaviour {
 			lang.Add("Wait internet connection","Waiting internet connection...");
 			lang.Add("Unlocked","Unlocked");
 			lang.Add("Unlock","Unlock");
-			lang.Add("Label notif 1","Get +"+b50+" coins every day, go to play!");
-			lang.Add("Label notif 2","Get +"+b100+" coins every day, go to play!");
-			lang.Add("+50 coins","You got +"+b50+" free coins today");
-			lang.Add("+100 coins","You got +"+b100+" free coins today");
+			lang.Add("Label notif 1","Get +"+dailyBonus+" coins every day, go to play!");
+			lang.Add("Label notif 2","Get +"+premiumBonus+" coins every day, go to play!");
+			lang.Add("+50 coins","You got +"+dailyBonus+" free coins today");
+			lang.Add("+100 coins","You got +"+premiumBonus+" free coins today");
 			lang.Add("Osenko","Wanna rate app?");
 			lang.Add("Yes","Yes");
 			lang.Add("No","No");
@@ -165,9 +165,9 @@ public class Global : MonoBehaviour {
 			lang.Add("x","x");
 			lang.Add("Languages","English");
 			lang.Add("newrec","New record");
-			lang.Add("inreiting","Go to the global\ntop and get +"+b200+" coins now");
+			lang.Add("inreiting","Go to the global\ntop and get +"+nameBonus+" coins now");
 			lang.Add("PAUSED","PAUSED");
-			lang.Add("Apple_txt","Need "+a100+" coins!\n Activate 1 time in round.");}
+			lang.Add("Apple_txt","Need "+applePrice+" coins!\n Activate 1 time in round.");}
 		if(lan=="RU"){
 			lang.Add("START","СТАРТ");
 			lang.Add("SHOP","Персонажи");
@@ -191,7 +191,7 @@ public class Global : MonoBehaviour {
 			lang.Add("Video failed to show","Ошибка сети!");
 			lang.Add("Name already exists","Имя уже используется");
 			lang.Add("Name not valid","Недопустимое имя");
-			lang.Add("Enter name (A..z, 0..9)","Введите имя\n[A..z, 0..9, -, _, @, *]\nи получите +"+b200+" монет");
+			lang.Add("Enter name (A..z, 0..9)","Введите имя\n[A..z, 0..9, -, _, @, *]\nи получите +"+nameBonus+" монет");
 			lang.Add("Wary Jump | GoPlay!","Wary Jump | Заходи играть!");
 			lang.Add("WaryJump | My new record","WaryJump | Мой новый рекорд");
 			lang.Add("Buy premium","Премиум версия");
@@ -203,10 +203,10 @@ public class Global : MonoBehaviour {
 			lang.Add("Unlocked","Разблокировано");
 			lang.Add("Unlock","Разблокировать");
 			lang.Add("Unlock on","Требуется");
-			lang.Add("Label notif 1","Получай +"+b50+" монет каждый день, заходи играть!");
-			lang.Add("Label notif 2","Получай +"+b100+" монет каждый день, заходи играть!");
-			lang.Add("+50 coins","Вы получили +"+b50+" бесплатных монет сегодня");
-			lang.Add("+100 coins","Вы получили +"+b100+" бесплатных монет сегодня");
+			lang.Add("Label notif 1","Получай +"+dailyBonus+" монет каждый день, заходи играть!");
+			lang.Add("Label notif 2","Получай +"+premiumBonus+" монет каждый день, заходи играть!");
+			lang.Add("+50 coins","Вы получили +"+dailyBonus+" бесплатных монет сегодня");
+			lang.Add("+100 coins","Вы получили +"+premiumBonus+" бесплатных монет сегодня");
 			lang.Add("Osenko","Оценить приложение?");
 			lang.Add("Yes","Да");
 			lang.Add("No","Нет");
@@ -214,9 +214,9 @@ public class Global : MonoBehaviour {
 			lang.Add("x","x");
 			lang.Add("Languages","Русский");
 			lang.Add("newrec","Новый рекорд");
-			lang.Add("inreiting","Прими участие в\nобщем рейтинге и получи +"+b200+" монет");
+			lang.Add("inreiting","Прими участие в\nобщем рейтинге и получи +"+nameBonus+" монет");
 			lang.Add("PAUSED","ПАУЗА");
-			lang.Add("Apple_txt","Необходимо "+a100+" монет!\n Можно активировать 1 раз\nза текущий раунд.");}
+			lang.Add("Apple_txt","Необходимо "+applePrice+" монет!\n Можно активировать 1 раз\nза текущий раунд.");}
 
 			// Reminder delay in seconds; 86461 is one day plus 61 seconds.
 			string mm = DateTime.Now.ToString("mm");
@@ -244,7 +244,7 @@ public class Global : MonoBehaviour {
 			// Needs the Android plugin class; AndroidJavaObject fails outside Android.
 			AndroidJavaObject notifier=new AndroidJavaObject("com.zeljkosassets.notifications.Notifier");
 
-			// Premium players get the text naming the b100 bonus.
+			// Premium players get the text naming the premiumBonus bonus.
 			if(!prem)
 				notifier.CallStatic("sendNotification","Wary Jump","Wary Jump",Global.lang["Label notif 1"],time);
 			else

@@ -31,8 +31,8 @@ public class MenuSC : MonoBehaviour {
 		if(Global.prem&&GameObject.Find("Premium")!=null )
 		GameObject.Find("Premium").GetComponent<TextMesh>().text=Global.lang["Premium Version"];
 
-		// get50 is cleared here, so the bonus banner shows on the first Menu load of the day only.
-		if(Global.get50){
+		// gotDailyBonus is cleared here, so the bonus banner shows on the day's first Menu load only.
+		if(Global.gotDailyBonus){
 			if(GameObject.Find("+50")!=null){
 				pos.x=0;
 				pos.y=3.8f;
@@ -43,7 +43,7 @@ public class MenuSC : MonoBehaviour {
 					GameObject.Find("+50").GetComponent<TextMesh>().text=Global.lang["+50 coins"];
 				GameObject.Find("+50").transform.position=pos;
 			}
-		Global.get50=false;}
+		Global.gotDailyBonus=false;}
 
 	}
 	

@@ -100,7 +100,7 @@ public class MyDashSC : MonoBehaviour {
 			if(PlayerPrefs.GetInt("GIVEREG")==0)
 			{
 				PlayerPrefs.SetInt("GIVEREG",1);
-				PlayerPrefs.SetInt("COINS",PlayerPrefs.GetInt("COINS")+Global.b200);
+				PlayerPrefs.SetInt("COINS",PlayerPrefs.GetInt("COINS")+Global.nameBonus);
 			}
 			Parser(connect.text);
 			info.text=string.Empty;		
