@@ -51,7 +51,7 @@ public static class Scenes {
 		return cam.transform;
 	}
 
-	// Empty level: back to Global.refa.
+	// Empty level: back to Global.backLevel.
 	static void Back() { Picture("back_btn", -2f, -4.3f).AddComponent<SceneSC>(); }
 
 	static void Boot() {

@@ -17,19 +17,19 @@ public class Global : MonoBehaviour {
 
 	public static int applePrice=50;
 
-	public static string eno="RU";
+	public static string language="RU";
 	public static bool gotDailyBonus=false;
 	public static bool WriteDash=true;
 	public static bool prem=false;
-	public static bool enso=true;
-	public static int oza;
+	public static bool soundOn=true;
+	public static int rateState;
 	public static int max;
-	public static string refa;
+	public static string backLevel;
 	public static System.Collections.Generic.Dictionary<string, string> lang=new System.Collections.Generic.Dictionary<string, string>();
 	public static string googleKey="YOUR_GOOGLE_PLAY_PUBLIC_KEY";
 	public static string SKU="lot";
 	public static string leaderboard ="YOUR_LEADERBOARD_ID";
-	public static string[] achiva=new string[30];
+	public static string[] achievements=new string[30];
 
 	public static string url="http://games.example/WaryJump/";
 
@@ -41,18 +41,18 @@ public class Global : MonoBehaviour {
 		max = PlayerPrefs.GetInt("MAX");
 		if(PlayerPrefs.GetInt("PREM")!=0)
 			prem=true;
-		refa="Menu";
+		backLevel="Menu";
 		Application.targetFrameRate = 45;
 		Time.timeScale=1;
-		achiva[0]="YOUR_ACHIEVEMENT_ID_0";//get10
-		achiva[1]="YOUR_ACHIEVEMENT_ID_1";//get50
-		achiva[2]="YOUR_ACHIEVEMENT_ID_2";//get100
-		achiva[3]="YOUR_ACHIEVEMENT_ID_3";//get500
-		achiva[4]="YOUR_ACHIEVEMENT_ID_4";//get1000
+		achievements[0]="YOUR_ACHIEVEMENT_ID_0";//get10
+		achievements[1]="YOUR_ACHIEVEMENT_ID_1";//get50
+		achievements[2]="YOUR_ACHIEVEMENT_ID_2";//get100
+		achievements[3]="YOUR_ACHIEVEMENT_ID_3";//get500
+		achievements[4]="YOUR_ACHIEVEMENT_ID_4";//get1000
 		if(PlayerPrefs.GetInt("DisSound")==0)
-			enso=true;
+			soundOn=true;
 		else
-			enso=false;
+			soundOn=false;
 		// Maps SKU0..SKU4 to the same Google store id; init is called on every pass with identical
 		// options.
 		for(int i=0;i<=4;i++){
@@ -62,7 +62,7 @@ public class Global : MonoBehaviour {
 			OnePF.OpenIAB.init(options); 
 		}
 
-		oza=	PlayerPrefs.GetInt("OZENKO");
+		rateState=	PlayerPrefs.GetInt("OZENKO");
 
 		// Dates are compared as "yyyy-MM-dd" strings, so the bonus is per local calendar day, not
 		// per 24 hours.
@@ -75,9 +75,9 @@ public class Global : MonoBehaviour {
 		if (PlayerPrefs.GetString("DATE") != system_date){
 			if (PlayerPrefs.GetString("DATE") != string.Empty){
 				// OZENKO moves from 0 to 1 on the first new day after install; MenuSC shows the
-				// SLOY and posa layers while oza is 1.
-				if(oza==0){
-					oza=1;PlayerPrefs.SetInt("OZENKO",oza);}
+				// SLOY and posa layers while rateState is 1.
+				if(rateState==0){
+					rateState=1;PlayerPrefs.SetInt("OZENKO",rateState);}
 				gotDailyBonus=true;
 				if(!prem)
 					PlayerPrefs.SetInt("COINS",PlayerPrefs.GetInt("COINS")+dailyBonus);
@@ -90,15 +90,15 @@ public class Global : MonoBehaviour {
 			PlayerPrefs.Save();
 		}
 
-		eno=	PlayerPrefs.GetString("LANG");
+		language=	PlayerPrefs.GetString("LANG");
 
 		// An empty LANG means no choice yet; Setlang is skipped, so lang stays empty until the
 		// Lang scene sets it.
-		if(eno==string.Empty){
+		if(language==string.Empty){
 			
 			Application.LoadLevel("Lang");}
 		else{
-			Setlang(eno);
+			Setlang(language);
 			Application.LoadLevel("Menu");
 		}
 

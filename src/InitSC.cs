@@ -17,7 +17,7 @@ public class InitSC : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		Global.refa="Menu";
+		Global.backLevel="Menu";
 		Time.timeScale = 1;
 		// Character 0 is always unlocked, so the shop has a usable default.
 		if(PlayerPrefs.GetInt("Unlock0")==0){

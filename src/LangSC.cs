@@ -8,7 +8,7 @@ public class LangSC : MonoBehaviour {
 	public string lan;
 
 	void OnMouseUp(){
-		Global.eno=lan;
+		Global.language=lan;
 		PlayerPrefs.SetString("LANG",lan);
 		PlayerPrefs.Save();
 		Global.Setlang(lan);

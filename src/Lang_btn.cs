@@ -8,9 +8,9 @@ public class Lang_btn : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Any code other than EN or RU leaves the sprite as set in the scene.
-		if(Global.eno=="EN")
+		if(Global.language=="EN")
 			transform.GetComponent<SpriteRenderer>().sprite=EN;
-		if(Global.eno=="RU")
+		if(Global.language=="RU")
 			transform.GetComponent<SpriteRenderer>().sprite=RU;
 	}
 	

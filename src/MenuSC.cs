@@ -8,11 +8,11 @@ public class MenuSC : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Global.refa="Menu";
+		Global.backLevel="Menu";
 		Time.timeScale = 1;
 		enabled=false;
-		// oza 1 moves SLOY and posa to z -3 and -3.5, in front of the scene.
-		if(Global.oza==1){
+		// rateState 1 moves SLOY and posa to z -3 and -3.5, in front of the scene.
+		if(Global.rateState==1){
 		if(GameObject.Find("SLOY")!=null){
 			pos.x=0;
 			pos.y=0;

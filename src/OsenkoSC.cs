@@ -12,10 +12,10 @@ public class OsenkoSC : MonoBehaviour {
 		if(TYPE==0)
 			Application.OpenURL(ShareSC.url);
 		if(TYPE==2)
-			Global.oza=0;
+			Global.rateState=0;
 		else
-			Global.oza=2;
-		PlayerPrefs.SetInt("OZENKO",Global.oza);
+			Global.rateState=2;
+		PlayerPrefs.SetInt("OZENKO",Global.rateState);
 		PlayerPrefs.Save();
 		Application.LoadLevel("Menu");
 	}

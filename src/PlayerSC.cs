@@ -112,7 +112,7 @@ public class PlayerSC : MonoBehaviour {
 		Time.timeScale = 1f;
 		lamp = GameObject.Find ("lamp");
 
-		Global.refa = "Menu";
+		Global.backLevel = "Menu";
 		if (Global.WriteDash) ID = getUniqueID ();
 		if (Global.prem) if (GameObject.Find ("AdMobPlugin") != null) { 
 						GameObject.Find ("AdMobPlugin").active = false; 
@@ -124,7 +124,7 @@ public class PlayerSC : MonoBehaviour {
 		PlayerPrefs.SetInt ("loser", los);
 		PlayerPrefs.Save ();
 		btns = GameObject.Find ("sound_btn").transform;
-		if (Global.enso) {
+		if (Global.soundOn) {
 			btns.GetComponent<SpriteRenderer>().sprite=GameObject.Find ("sound_on").GetComponent<SpriteRenderer>().sprite;
 		} else {
 			btns.GetComponent<SpriteRenderer>().sprite=GameObject.Find ("sound_off").GetComponent<SpriteRenderer>().sprite;
@@ -921,7 +921,7 @@ public class PlayerSC : MonoBehaviour {
 	}
 
 	public void playS(int snd1, int snd2, float vol, float sm1, float sm2){
-		if (Global.enso) {
+		if (Global.soundOn) {
 			vol = vol*1.2f;
 			// Picks a clip index in snd1..snd2 and a random pitch. The temporary object is
 			// destroyed after twice the clip length.
@@ -949,7 +949,7 @@ public class PlayerSC : MonoBehaviour {
 		if (Advertisement.IsReady ()) {
 			ShowOptions options = new ShowOptions ();
 			options.resultCallback = HandleShowResult;
-			if (Global.enso) {
+			if (Global.soundOn) {
 				Advertisement.Show ("video_ingame", options);
 			} else {
 				Advertisement.Show ("video_ingame_mute", options);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A button that loads the scene named in level; left empty, it goes back to Global.refa.
+/// A button that loads the scene named in level; left empty, it goes back to Global.backLevel.
 /// </summary>
 public class SceneSC : MonoBehaviour {
 
@@ -9,7 +9,7 @@ public class SceneSC : MonoBehaviour {
 
 	void OnMouseUp(){
 		if(string.IsNullOrEmpty(level))
-			Application.LoadLevel(Global.refa);
+			Application.LoadLevel(Global.backLevel);
 		else
 			Application.LoadLevel(level);
 	}

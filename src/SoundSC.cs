@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// The sound button: turns Global.enso over and saves DisSound (0 on, 1 off), which Global reads at boot.
+/// The sound button: turns Global.soundOn over and saves DisSound (0 on, 1 off), which Global reads at boot.
 /// </summary>
 public class SoundSC : MonoBehaviour {
 
 	void OnMouseUp(){
-		Global.enso=!Global.enso;
-		if(Global.enso){
+		Global.soundOn=!Global.soundOn;
+		if(Global.soundOn){
 			PlayerPrefs.SetInt("DisSound",0);
 			GetComponent<SpriteRenderer>().sprite=GameObject.Find("sound_on").GetComponent<SpriteRenderer>().sprite;
 		}else{
