@@ -453,9 +453,9 @@ public class PlayerSC : MonoBehaviour {
 	/// bonus objects and entries. Nothing below -2 is touched.
 	/// </summary>
 	void clear(){//очистка лишних объектов из массивов, которые больше никогда не встретятся за столько кадров игры
-		int da = stage - 3;
-		if (da >= -2) {
-			for (int p = da; p < da + 1; p++) {
+		int behind = stage - 3;
+		if (behind >= -2) {
+			for (int p = behind; p < behind + 1; p++) {
 				Transform tr = null;
 				if (GameObject.Find ("Plat_" + p) != null) {
 					tr = GameObject.Find ("Plat_" + p).transform;
@@ -499,10 +499,10 @@ public class PlayerSC : MonoBehaviour {
 	/// </summary>
 	void createplat(int i){//создание платформы по номеру
 		if (i >= 0) {
-			Transform pl = GameObject.Find ("platform" + pt [i]).transform;
-			Transform fk = Instantiate (pl);
-			fk.GetComponent<PolygonCollider2D>().enabled = false;
-			fk.name = "Plat_" + i;
+			Transform template = GameObject.Find ("platform" + pt [i]).transform;
+			Transform copy = Instantiate (template);
+			copy.GetComponent<PolygonCollider2D>().enabled = false;
+			copy.name = "Plat_" + i;
 			if (rnd [i] == 0)
 				apos.x = -sh - smx [i];
 			if (rnd [i] == 1)
@@ -511,21 +511,21 @@ public class PlayerSC : MonoBehaviour {
 				apos.x = sh + smx [i];
 			apos.y = i * 1.7f + smy [i];
 			apos.z = 0f;
-			fk.position = apos;
+			copy.position = apos;
 			apos.x = scx [i];
 			apos.y = scy [i];
 			apos.z = 1f;
-			fk.localScale = apos;
+			copy.localScale = apos;
 
 		}
 
 		if (i >= -2) {
 			if (mob [i] > 0) {
-				Transform pl = GameObject.Find (mobstr [mob [i]]).transform;
-				Transform fk = Instantiate (pl);
-				fk.GetComponent<MobSC> ().TYPE = mob [i];
-				fk.GetComponent<MobSC> ().num = i;
-				fk.name = mobstr [mob [i]] + "_" + i;
+				Transform template = GameObject.Find (mobstr [mob [i]]).transform;
+				Transform copy = Instantiate (template);
+				copy.GetComponent<MobSC> ().TYPE = mob [i];
+				copy.GetComponent<MobSC> ().num = i;
+				copy.name = mobstr [mob [i]] + "_" + i;
 				if (rnd [i] == 0)
 					apos.x = -sh - smx [i];
 				if (rnd [i] == 1)
@@ -538,25 +538,25 @@ public class PlayerSC : MonoBehaviour {
 				}
 				apos.y = i * 1.7f + mobsmy [i] + smy [i];
 				apos.z = -1.5f;
-				fk.position = apos;
+				copy.position = apos;
 
 				// Type 3 sits flush with the platform surface, scaled like it but never mirrored.
 				if (mob [i] == 3) {
 					apos.y = i * 1.7f + smy [i] - 0.08f * scy [i];
 					apos.z = -0.5f;
-					fk.position = apos;
+					copy.position = apos;
 					apos.x = Mathf.Abs (scx [i]);
 					apos.y = scy [i];
 					apos.z = 1f;
-					fk.localScale = apos;
+					copy.localScale = apos;
 				}
 			}
 
 			if (coi [i] > 0) {
-				Transform pl = GameObject.Find (mobstr [coi [i]]).transform;
-				Transform fk = Instantiate (pl);
-				fk.GetComponent<CoinSC> ().TYPE = 1;
-				fk.name = mobstr [coi [i]] + "_" + i;
+				Transform template = GameObject.Find (mobstr [coi [i]]).transform;
+				Transform copy = Instantiate (template);
+				copy.GetComponent<CoinSC> ().TYPE = 1;
+				copy.name = mobstr [coi [i]] + "_" + i;
 				if (rnd [i] == 0)
 					apos.x = -sh - smx [i];
 				if (rnd [i] == 1)
@@ -565,21 +565,21 @@ public class PlayerSC : MonoBehaviour {
 					apos.x = sh + smx [i];
 				apos.y = i * 1.7f + smy [i] + 0.132f;
 				apos.z = -0.5f;
-				fk.position = apos;
+				copy.position = apos;
 			}
 
 
 
 			if (bonus [i] > 0) {
-				Transform pl = GameObject.Find ("Bonus_" + bonus [i]).transform;
-				Transform fk = Instantiate (pl);
-				fk.GetComponent<Bonus_MoveSC> ().num = i;
-				fk.name = "Bonus_" + i;
+				Transform template = GameObject.Find ("Bonus_" + bonus [i]).transform;
+				Transform copy = Instantiate (template);
+				copy.GetComponent<Bonus_MoveSC> ().num = i;
+				copy.name = "Bonus_" + i;
 				apos.x = 0;
 				// Bonus height uses the shared Random state, so it isn't fixed by the index seed.
 				apos.y = i * 1.7f + Random.value;
 				apos.z = -0.5f;
-				fk.position = apos;
+				copy.position = apos;
 			}
 		}
 	}
@@ -588,10 +588,10 @@ public class PlayerSC : MonoBehaviour {
 		// Once dead, bounce sounds are throttled to one per 4 frames. Their volume follows speed,
 		// capped at 0.39.
 		if (dead && colt <= 0) {
-			float dsd = GetComponent<Rigidbody2D>().velocity.magnitude / 50f;
-			if (dsd > 0.39)
-				dsd = 0.39f;
-			playS (5, 5, dsd, 0.4f, 0.5f);
+			float volume = GetComponent<Rigidbody2D>().velocity.magnitude / 50f;
+			if (volume > 0.39)
+				volume = 0.39f;
+			playS (5, 5, volume, 0.4f, 0.5f);
 			colt = 4;
 		}
 
@@ -671,8 +671,8 @@ public class PlayerSC : MonoBehaviour {
 						mas [p].GetComponent<Rigidbody2D>().isKinematic = true;
 						mas [p].GetComponent<CoinSC>().enabled = false;
 					}
-					Transform po = coll.gameObject.transform;
-					apos = transform.position - po.position;
+					Transform other = coll.gameObject.transform;
+					apos = transform.position - other.position;
 					apos.Normalize ();
 					apos2 = apos;
 					apos.z = 0;
@@ -719,8 +719,8 @@ public class PlayerSC : MonoBehaviour {
 							mb.dop.SetParent (null);
 							Destroy (mb.dop.gameObject, 15);
 						}
-						Transform po = coll.gameObject.transform; 
-						apos = transform.position - po.position; 
+						Transform other = coll.gameObject.transform; 
+						apos = transform.position - other.position; 
 						apos.Normalize ();
 						mb.GetComponent<Rigidbody2D>().isKinematic = false;
 						mb.GetComponent<Rigidbody2D>().gravityScale = 2f;
@@ -926,16 +926,16 @@ public class PlayerSC : MonoBehaviour {
 			// Picks a clip index in snd1..snd2 and a random pitch. The temporary object is
 			// destroyed after twice the clip length.
 			Random.seed = Mathf.RoundToInt (Random.value*Time.frameCount);
-			float ab=Random.Range(sm1,sm2);
-			float cd0=Random.Range((float)snd1,(float)snd2);
-			snd1=Mathf.RoundToInt(cd0);
-			GameObject cd = new GameObject ("Temp sound " + snd1);
-			AudioSource ef = cd.AddComponent<AudioSource> ();
-			ef.pitch = ab;
-			ef.clip = sounds [snd1];
-			ef.volume = vol;
-			ef.Play ();
-			Destroy (cd, sounds [snd1].length * 2f);
+			float pitch=Random.Range(sm1,sm2);
+			float clipIndex=Random.Range((float)snd1,(float)snd2);
+			snd1=Mathf.RoundToInt(clipIndex);
+			GameObject soundObject = new GameObject ("Temp sound " + snd1);
+			AudioSource source = soundObject.AddComponent<AudioSource> ();
+			source.pitch = pitch;
+			source.clip = sounds [snd1];
+			source.volume = vol;
+			source.Play ();
+			Destroy (soundObject, sounds [snd1].length * 2f);
 		}
 	}
 		
