@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Boot, the language choice and the menu (jobs 1 to 3), and the daily bonus they rest on.</summary>
+/// <summary>Boot, the language choice and the menu, and the daily bonus they rest on.</summary>
 public class BootTests : Game {
 
 	[Fact]

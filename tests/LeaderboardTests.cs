@@ -3,7 +3,7 @@ using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The record post and the leaderboard (job 8), against the server stand-in on a free loopback port.</summary>
+/// <summary>The record post and the leaderboard, against the server stand-in on a free loopback port.</summary>
 public class LeaderboardTests : Game {
 	readonly int port = FreePort();
 	readonly LeaderboardServer server;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The run (job 5), pause (job 6) and sound (job 7), and the rules of platforms, bonuses and deaths.</summary>
+/// <summary>The run, pause and sound, and the rules of platforms, bonuses and deaths.</summary>
 public class RunTests : Game {
 
 	static PlayerSC Player() { return GameObject.Find("Player").GetComponent<PlayerSC>(); }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The character shop (job 4): unlocks by best and by coins, and the selection.</summary>
+/// <summary>The character shop: unlocks by best and by coins, and the selection.</summary>
 public class ShopTests : Game {
 
 	static bool BuyShown() { return GameObject.Find("Button_buy").GetComponent<SpriteRenderer>().enabled; }

@@ -5,7 +5,7 @@ using OnePF;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Purchases (job 9), the rewarded video (10), Reklama (11), the ads button (12) and sharing (13).</summary>
+/// <summary>Purchases, the rewarded video, Reklama, the ads button and sharing.</summary>
 public class StoreTests : Game {
 
 	// The billing service's paid answer, which only a test can give.
