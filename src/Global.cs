@@ -244,7 +244,7 @@ public class Global : MonoBehaviour {
 			// Needs the Android plugin class; AndroidJavaObject fails outside Android.
 			AndroidJavaObject notifier=new AndroidJavaObject("com.zeljkosassets.notifications.Notifier");
 
-			// Premium players get the text naming the premiumBonus bonus.
+			// Premium players get the text naming premiumBonus.
 			if(!prem)
 				notifier.CallStatic("sendNotification","Wary Jump","Wary Jump",Global.lang["Label notif 1"],time);
 			else
